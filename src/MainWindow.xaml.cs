@@ -5,6 +5,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Interop;
 using System.Windows.Threading;
+using FWUpdateHelper.Managers;
 
 namespace FWUpdateHelper
 {
